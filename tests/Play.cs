@@ -1,0 +1,96 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+// The engine's state is static, so the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Drives the example's scenes through its commands, as a player would.
+static class Play
+{
+	static Play()
+	{
+		Commands.Setup();
+	}
+
+	// A first launch: nothing saved but the given keys, the game's statics as at start.
+	public static void Start(string scene, params (string key, int value)[] prefs)
+	{
+		File.Delete("PlayerPrefs.txt");
+		foreach ((string key, int value) in prefs)
+			PlayerPrefs.SetInt(key, value);
+		EnemyPosition.gameLevel = 0;
+		ChangeGun.GunNumber = 0;
+		Shoot.zombiNumber = 0;
+		Setting.isSound = false;
+		GameOverScript.isNextButton = false;
+		Host.quit = false;
+		Host.Load(scene);
+	}
+
+	// Runs the commands and gives back what they printed.
+	public static string Run(params string[] commands)
+	{
+		TextWriter console = Console.Out;
+		StringWriter output = new StringWriter();
+		Console.SetOut(output);
+		try
+		{
+			foreach (string command in commands)
+				Commands.Run(command);
+		}
+		finally
+		{
+			Console.SetOut(console);
+		}
+		return output.ToString();
+	}
+
+	public static GameObject Find(string name)
+	{
+		return Host.Objects.OrderBy(g => !g.activeInHierarchy).FirstOrDefault(g => g.name == name);
+	}
+
+	public static T Get<T>(string name) where T : class
+	{
+		return Find(name).GetComponent<T>();
+	}
+
+	public static bool Shown(string name)
+	{
+		GameObject g = Find(name);
+		return g != null && g.activeInHierarchy;
+	}
+
+	public static string Text(string name)
+	{
+		return Get<Text>(name).text;
+	}
+
+	// Runs frames until the condition holds, at most for the given game time.
+	public static bool Until(Func<bool> condition, float seconds)
+	{
+		for (int i = 0; i < seconds / Time.deltaTime; i++)
+		{
+			if (condition())
+				return true;
+			Host.Frame();
+		}
+		return condition();
+	}
+
+	// What the ray from the object along its forward hits first, or null.
+	public static GameObject Aimed(string from)
+	{
+		Transform t = Find(from).transform;
+		return Physics.Raycast(t.position, t.forward, out RaycastHit hit) ? hit.transform.gameObject : null;
+	}
+
+	public static bool AimedAtEnemy(string from)
+	{
+		return Aimed(from)?.tag == "Boy";
+	}
+}
