@@ -52,9 +52,8 @@ public class EnemyPosition: MonoBehaviour
 			PlayerPrefs.SetInt("purchaseTime",0);
 		}
 		
-		// This check runs after the "purchaseTimewithcoin" one, so whenever "purchaseTime" is 0 or
-		// 1 its result wins. A value of 1 adds 30 seconds.
-		if(PlayerPrefs.GetInt("purchaseTime")==0)
+		// Either product adds 30 seconds; only when neither was bought is there no extra time.
+		if(PlayerPrefs.GetInt("purchaseTime")==0 && PlayerPrefs.GetInt("purchaseTimewithcoin")==0)
 		{
 			purchaseTimer=0;
 		}

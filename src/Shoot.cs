@@ -194,6 +194,7 @@ public class Shoot : MonoBehaviour
 		cursor.SetActive (true); 
 		mainCamera.GetComponent<TweenFOV> ().from = 5;
 		mainCamera.GetComponent<TweenFOV> ().to = 66.8f;
+		mainCamera.GetComponent<TweenFOV> ().enabled = true;
 		cursor.GetComponent<MeshRenderer> ().enabled = true;
 		yield return new WaitForSeconds (2f);
 		mainCamera.GetComponent<SecondCameraMove> ().enabled = true;

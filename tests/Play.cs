@@ -31,6 +31,15 @@ static class Play
 		Host.Load(scene);
 	}
 
+	// A round of GamePlay on that level with that gun, as the menu would start it.
+	public static void Round(int level, int gun, params (string key, int value)[] prefs)
+	{
+		Start("Menu", prefs);
+		EnemyPosition.gameLevel = level;
+		ChangeGun.GunNumber = gun;
+		Host.Load("GamePlay");
+	}
+
 	// Runs the commands and gives back what they printed.
 	public static string Run(params string[] commands)
 	{
@@ -92,5 +101,15 @@ static class Play
 	public static bool AimedAtEnemy(string from)
 	{
 		return Aimed(from)?.tag == "Boy";
+	}
+
+	// Waits until the cursor is on an enemy's body, then one frame more so that Shoot's own ray
+	// sees it too; gives the body.
+	public static GameObject AimAtEnemy(float seconds = 30)
+	{
+		Assert.True(Until(() => AimedAtEnemy("cursor"), seconds));
+		GameObject body = Aimed("cursor");
+		Host.Frame();
+		return body;
 	}
 }
