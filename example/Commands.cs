@@ -195,6 +195,8 @@ public static class Commands
 			return color.ToString();
 		if (v is IFormattable f)
 			return f.ToString(null, inv);
-		return v == null || (v is UnityEngine.Object o && !o) ? "null" : v.ToString();
+		if (v == null || (v is UnityEngine.Object o && !o))
+			return "null";
+		return v is Component c ? c.gameObject.name : v.ToString();
 	}
 }

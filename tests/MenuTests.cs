@@ -83,9 +83,14 @@ public class MenuTests
 		Assert.False(Shown("PlayWith"));
 		Assert.True(Shown("LockGun"));
 		Assert.False(Shown("Previous"));
-		Run("wait 1");
+		Run("wait 1", "press Next", "wait 1");
+		Assert.Equal("M4A1", Text("GunName"));
+		Assert.False(Shown("Next"));
+		Assert.True(Shown("Previous"));
 		Run("press Previous", "press Previous", "wait 1");
-		Assert.Equal(2, ChangeGun.GunNumber);
+		Assert.Equal(3, ChangeGun.GunNumber);
+		Run("press Previous", "wait 1");
+		Assert.True(Shown("Next") && Shown("Previous") && Shown("PlayWith"));
 
 		Run("press GunBack");
 		Assert.True(Shown("LevelPanel"));

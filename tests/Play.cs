@@ -40,16 +40,33 @@ static class Play
 		Host.Load("GamePlay");
 	}
 
+	// The result screen after a round on that level with that many kills.
+	public static void Result(int level, int kills, params (string key, int value)[] prefs)
+	{
+		Start("Menu", prefs);
+		EnemyPosition.gameLevel = level;
+		Shoot.zombiNumber = kills;
+		Host.Load("Gameover");
+	}
+
 	// Runs the commands and gives back what they printed.
 	public static string Run(params string[] commands)
+	{
+		return Output(() =>
+		{
+			foreach (string command in commands)
+				Commands.Run(command);
+		});
+	}
+
+	public static string Output(Action act)
 	{
 		TextWriter console = Console.Out;
 		StringWriter output = new StringWriter();
 		Console.SetOut(output);
 		try
 		{
-			foreach (string command in commands)
-				Commands.Run(command);
+			act();
 		}
 		finally
 		{
@@ -82,13 +99,17 @@ static class Play
 	// Runs frames until the condition holds, at most for the given game time.
 	public static bool Until(Func<bool> condition, float seconds)
 	{
-		for (int i = 0; i < seconds / Time.deltaTime; i++)
+		bool met = false;
+		Output(() =>
 		{
-			if (condition())
-				return true;
-			Host.Frame();
-		}
-		return condition();
+			for (int i = 0; i < seconds / Time.deltaTime && !met; i++)
+			{
+				met = condition();
+				if (!met)
+					Host.Frame();
+			}
+		});
+		return met || condition();
 	}
 
 	// What the ray from the object along its forward hits first, or null.
