@@ -7,7 +7,7 @@ using UnityEngine;
 
 namespace OnePF
 {
-	public enum OptionsVerifyMode { VERIFY_EVERYTHING, VERIFY_ONLY_KNOWN, VERIFY_SKIP }
+	public enum OptionsVerifyMode { VERIFY_EVERYTHING }
 
 	public class Options
 	{
