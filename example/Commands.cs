@@ -98,7 +98,8 @@ public static class Commands
 		return Host.Objects.Where(g => g.activeInHierarchy).Select(g => g.GetComponent<T>()).Where(c => c != null);
 	}
 
-	static GameObject Named(string name)
+	// The object of that name, an active one first.
+	public static GameObject Named(string name)
 	{
 		return Host.Objects.OrderBy(g => !g.activeInHierarchy).FirstOrDefault(g => g.name == name);
 	}

@@ -77,7 +77,7 @@ static class Play
 
 	public static GameObject Find(string name)
 	{
-		return Host.Objects.OrderBy(g => !g.activeInHierarchy).FirstOrDefault(g => g.name == name);
+		return Commands.Named(name);
 	}
 
 	public static T Get<T>(string name) where T : class
