@@ -26,9 +26,9 @@ public static class Scenes
 		return g;
 	}
 
-	static GameObject Label(string name, GameObject parent, string text, bool active = true)
+	static GameObject Label(string name, GameObject parent, string text)
 	{
-		GameObject g = Obj(name, parent, active: active);
+		GameObject g = Obj(name, parent);
 		g.AddComponent<Text>().text = text;
 		return g;
 	}
