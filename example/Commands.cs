@@ -177,7 +177,7 @@ public static class Commands
 			Console.WriteLine("no object " + name);
 			return;
 		}
-		Console.WriteLine(g.name + " active " + g.activeSelf + ", tag " + g.tag + ", position " + g.transform.position);
+		Console.WriteLine(g.name + " active " + g.activeSelf + ", tag " + g.tag + ", position " + g.transform.position + ", forward " + g.transform.forward);
 		foreach (Component c in g.GetComponents<Component>())
 		{
 			List<string> values = c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance).Where(f => f.Name != "name")
@@ -192,6 +192,8 @@ public static class Commands
 	{
 		if (v is Array a)
 			return "[" + string.Join(", ", a.Cast<object>().Select(Value)) + "]";
+		if (v is Material m)
+			return (m.name + " " + (m.mainTexture?.name ?? "none")).Trim();
 		if (v is Color color)
 			return color.ToString();
 		if (v is IFormattable f)

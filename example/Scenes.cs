@@ -56,7 +56,7 @@ public static class Scenes
 
 	static GameObject Body(GameObject parent, float y, float radius)
 	{
-		GameObject body = Obj("Body", parent, 0, y, 0);
+		GameObject body = Obj(parent.name + "Body", parent, 0, y, 0);
 		body.tag = "Boy";
 		body.AddComponent<CapsuleCollider>().radius = radius;
 		return body;

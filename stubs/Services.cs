@@ -149,7 +149,7 @@ namespace UnityEngine
 
 	public static class Screen
 	{
-		public static int width { get { return 800; } }
-		public static int height { get { return 600; } }
+		public static int width { get { return 1280; } }
+		public static int height { get { return 720; } }
 	}
 }
