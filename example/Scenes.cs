@@ -146,10 +146,11 @@ public static class Scenes
 		cursor.AddComponent<MeshRenderer>();
 		GameObject muzzle = Obj("BulletStartingPoint", cam);
 
-		// Ground and buildings catch every ray the camera can turn to.
+		// Ground and buildings catch every ray the camera can turn to but the highest, which go
+		// to the sky.
 		Box("Ground", 0, -0.5f, 40, new Vector3(400, 1, 200));
 		for (int i = 0; i < 3; i++)
-			Box("Building" + (i + 1), -80 + 80 * i, 50, 60, new Vector3(80, 120, 10));
+			Box("Building" + (i + 1), -80 + 80 * i, 10, 60, new Vector3(80, 30, 10));
 
 		GameObject canvas = Obj("Canvas");
 		GameObject firstPanel = Obj("FirstPanel", canvas);
@@ -270,6 +271,8 @@ public static class Scenes
 		player.AddComponent<FPSInputController>();
 		GameObject cam = MainCamera("Main Camera", player, 1.8f, 60);
 		GameObject point = Obj("bulletPoint", cam, 0.3f, -0.3f, 1);
+		// The front point tips down, so A's bullets come down on the plane ahead.
+		point.transform.localEulerAngles = new Vector3(10, 0, 0);
 
 		GameObject shooter = Obj("Shooter");
 		ShootBullet click = shooter.AddComponent<ShootBullet>();

@@ -284,9 +284,9 @@ public class BoyMove: MonoBehaviour
 		{
 			if(isBoyWaking)
 			{
-				// Only x is compared, and it must match exactly. The target switches only on a
-				// frame where the agent's x equals the point's x.
-				if(zombie.transform.position.x==StartPosition.transform.position.x)
+				// Only x is compared, within 0.1 as an agent stops near its point, not on it. The
+				// target switches on a frame where the agent's x is that close to the point's x.
+				if(Mathf.Abs(zombie.transform.position.x-StartPosition.transform.position.x)<0.1f)
 				{
 					zombie.destination=EndPosition.transform.position;
 					isBoyWaking=false;
@@ -296,7 +296,7 @@ public class BoyMove: MonoBehaviour
 			{
 				// Sending it back to the start makes the enemy walk back and forth for as long as
 				// it lives.
-				if(zombie.transform.position.x==EndPosition.transform.position.x)
+				if(Mathf.Abs(zombie.transform.position.x-EndPosition.transform.position.x)<0.1f)
 				{
 					zombie.destination=StartPosition.transform.position;
 					isBoyWaking=true;
@@ -308,7 +308,7 @@ public class BoyMove: MonoBehaviour
 		{
 			if(isBoyWaking)
 			{
-				if(zombie.transform.position.x==StartPosition.transform.position.x)
+				if(Mathf.Abs(zombie.transform.position.x-StartPosition.transform.position.x)<0.1f)
 				{
 					zombie.destination=EndPosition.transform.position;
 					isBoyWaking=false;
@@ -317,10 +317,10 @@ public class BoyMove: MonoBehaviour
 			
 			if(!isBoyWaking)
 			{
-				if(zombie.transform.position.x==EndPosition.transform.position.x)
+				if(Mathf.Abs(zombie.transform.position.x-EndPosition.transform.position.x)<0.1f)
 				{
 					// isBoyWaking stays false here, so this branch runs again on every frame whose
-					// x still matches the end point.
+					// x is still within 0.1 of the end point.
 					zombie.destination=GameObject.Find("EndPoint").transform.position;
 					
 					StartCoroutine(GameoverStart());

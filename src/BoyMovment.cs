@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Each time the chosen point's z is matched exactly, a new random destination is picked.
+/// Each time the boy's z comes within 0.1 of the chosen point's, a new random destination is picked.
 /// </summary>
 public class BoyMovment : MonoBehaviour {
 
@@ -25,7 +25,7 @@ public class BoyMovment : MonoBehaviour {
 			boy.destination = GameObject.Find("Destination").transform.FindChild(randomDestination.ToString()).transform.position;
 			isBoyWaking = false;
 		}
-		if (transform.position.z == GameObject.Find("Destination").transform.FindChild(randomDestination.ToString()).transform.position.z) 
+		if (Mathf.Abs(transform.position.z - GameObject.Find("Destination").transform.FindChild(randomDestination.ToString()).transform.position.z) < 0.1f) 
 		{
 			isBoyWaking = true;
 		}

@@ -7,6 +7,8 @@ public class BulletMoveOld : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
+        // The bullet flies toward what lies ahead of it, where it comes to rest.
+        Physics.Raycast(transform.position, transform.forward, out hit);
         // Runs BulletManagment every 0.1 seconds, after a first 0.1 second delay.
         InvokeRepeating("BulletManagment", 0.1f, 0.1f);
 	}
@@ -19,7 +21,7 @@ public class BulletMoveOld : MonoBehaviour {
 
         Debug.Log("jdfnhsdjklsk");
 
-        transform.position = Vector3.Lerp(GameObject.Find("bulletPoint").transform.position, hit.point, Time.deltaTime * 20);
+        transform.position = Vector3.Lerp(transform.position, hit.point, Time.deltaTime * 20);
         Debug.Log(transform.position);
 
 	}

@@ -57,10 +57,12 @@ public class GameOverScript : MonoBehaviour {
             break;
         }
         // A success moves gameLevel on to the next level before saving, so the later checks and
-        // PlayAgainButton see the level after the one just played.
+        // PlayAgainButton see the level after the one just played. It is saved only when it is
+        // above the saved level, so a replayed earlier level locks nothing again.
         if (missionText.GetComponent<Text> ().text == "Mission Success") {
             EnemyPosition.gameLevel++;
-            PlayerPrefs.SetInt ("Level", EnemyPosition.gameLevel);
+            if (EnemyPosition.gameLevel > PlayerPrefs.GetInt ("Level"))
+                PlayerPrefs.SetInt ("Level", EnemyPosition.gameLevel);
 
 
         }

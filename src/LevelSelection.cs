@@ -18,20 +18,17 @@ public class LevelSelection : MonoBehaviour
 			PlayerPrefs.SetInt("Level",1);
 		}
 
-		if(PlayerPrefs.GetInt("Level") <= 4)
-		{
-			// Unlocked icons become opaque and lose their lock, so LevelNumber needs four entries.
-			for(int i = 1 ; i <= PlayerPrefs.GetInt("Level"); i++)
-			{
-				Color alpha = LevelNumber[i-1].GetComponent<Image>().color;
-				alpha.a = 1.0f;
-				LevelNumber[i-1].GetComponent<Image>().color = alpha;
-				LevelNumber[i-1].transform.FindChild("Lock").GetComponent<Image>().enabled = false;
-			}
-		}
-		else
+		if(PlayerPrefs.GetInt("Level") > 4)
 		{
 			PlayerPrefs.SetInt("Level",4);
+		}
+		// Unlocked icons become opaque and lose their lock, so LevelNumber needs four entries.
+		for(int i = 1 ; i <= PlayerPrefs.GetInt("Level"); i++)
+		{
+			Color alpha = LevelNumber[i-1].GetComponent<Image>().color;
+			alpha.a = 1.0f;
+			LevelNumber[i-1].GetComponent<Image>().color = alpha;
+			LevelNumber[i-1].transform.FindChild("Lock").GetComponent<Image>().enabled = false;
 		}
 	}
 	void Update ()

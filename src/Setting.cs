@@ -70,6 +70,7 @@ public class Setting : MonoBehaviour {
 		reload.SetActive(false);
 		menu.SetActive(false);
 		playagain.SetActive(false);
+		isOpen=true;
 
 	}
 	public void soundOnSetting()
@@ -85,6 +86,7 @@ public class Setting : MonoBehaviour {
 		reload.SetActive(false);
 		menu.SetActive(false);
 		playagain.SetActive(false);
+		isOpen=true;
 
 	}
 

@@ -157,44 +157,44 @@ public class Shoot : MonoBehaviour
 		iscameraMoving = false;
 		bullet = Instantiate (bulletM, BulletStartingPoint.transform.position, BulletStartingPoint.transform.rotation) as GameObject;
 		bullet.AddComponent<TweenPosition>();
-		mainCamera.gameObject.AddComponent<TweenFOV> ();
+		TweenFOV fov = mainCamera.gameObject.AddComponent<TweenFOV> ();
 		mainCamera.GetComponent<SecondCameraMove> ().enabled = false;
 		cursor.GetComponent<MeshRenderer> ().enabled = false;
 		// The unscoped view (FP) zooms from 66.8 over 2s and holds 4s. The scoped view (SP) starts
 		// from the scope's FOV of 24 over 1s and holds 3s.
 		if (FP.activeSelf) {
 			ShootStartPos = BulletStartingPoint.transform.position ;
-			mainCamera.GetComponent<TweenFOV> ().duration = 2;
+			fov.duration = 2;
 			bullet.GetComponent<TweenPosition> ().duration = 2;
-			mainCamera.GetComponent<TweenFOV> ().from = 66.8f;
-			mainCamera.GetComponent<TweenFOV> ().to = 5;
+			fov.from = 66.8f;
+			fov.to = 5;
 			waittiming = 4f;
 		}
 		if (SP.activeSelf) {
 			// In the scoped view the bullet path starts at the cursor, not at the muzzle.
 			ShootStartPos =  cursor.transform.position ;
-			mainCamera.GetComponent<TweenFOV> ().duration = 1 ;
+			fov.duration = 1 ;
 			bullet.GetComponent<TweenPosition> ().duration = 1;
-			mainCamera.GetComponent<TweenFOV> ().from = 24 ;
-			mainCamera.GetComponent<TweenFOV> ().to = 5;
+			fov.from = 24 ;
+			fov.to = 5;
 			waittiming = 3f;
 		}
 		bullet.GetComponent<BulletMove>().SetDestination ( hit.point,ShootStartPos );
-		mainCamera.GetComponent<TweenFOV> ().enabled = true;
+		fov.enabled = true;
 		yield return new WaitForSeconds (waittiming);
-		mainCamera.gameObject.AddComponent<TweenFOV> ();
+		fov = mainCamera.gameObject.AddComponent<TweenFOV> ();
 		if (FP.activeSelf) {
-			mainCamera.GetComponent<TweenFOV> ().duration = 2;
+			fov.duration = 2;
 		}
 		if (SP.activeSelf) {
-			mainCamera.GetComponent<TweenFOV> ().duration = 1.5f;
+			fov.duration = 1.5f;
 		}
 		FP.SetActive (true);
 		SP.SetActive (false);
 		cursor.SetActive (true); 
-		mainCamera.GetComponent<TweenFOV> ().from = 5;
-		mainCamera.GetComponent<TweenFOV> ().to = 66.8f;
-		mainCamera.GetComponent<TweenFOV> ().enabled = true;
+		fov.from = 5;
+		fov.to = 66.8f;
+		fov.enabled = true;
 		cursor.GetComponent<MeshRenderer> ().enabled = true;
 		yield return new WaitForSeconds (2f);
 		mainCamera.GetComponent<SecondCameraMove> ().enabled = true;
@@ -267,7 +267,7 @@ public class Shoot : MonoBehaviour
 
 			// A hit enemy stops moving and animating. Weapons 2 to 4 retag it "Build" so later
 			// hits on the body count as scenery, not as another kill.
-			if (hit.transform.gameObject.tag == "Boy") 
+			if (hit.transform != null && hit.transform.gameObject.tag == "Boy") 
 			{
 				hit.transform.parent.GetComponent<NavMeshAgent>().enabled = false;
 				hit.transform.parent.GetComponent<Animation>().enabled = false;
@@ -334,7 +334,7 @@ public class Shoot : MonoBehaviour
 			}
 			else
 			{
-				if(hit.transform.gameObject.tag == "Build")
+				if(hit.transform != null && hit.transform.gameObject.tag == "Build")
 				{
 					// The integer Range excludes its maximum, so this picks index 0 to 2 and
 					// hitBulletParticle needs at least three entries.

@@ -34,6 +34,7 @@ public class ZoomScript : MonoBehaviour {
 		maincamera.GetComponent<SecondCameraMove>().enabled = false;
 		// A slider value of 0 to 1 maps to FOV 2 to 26, e.g. 0.5 gives 14.
 		maincamera.GetComponent<Camera>().fieldOfView = 2f+ sliderZoom.GetComponent<Slider> ().value * 24f;
+		StopAllCoroutines ();
 		StartCoroutine (startMoving ());
 	}
 	IEnumerator startMoving(){

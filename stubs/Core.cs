@@ -237,6 +237,11 @@ namespace UnityEngine
 				routines.Add(r);
 		}
 
+		public void StopAllCoroutines()
+		{
+			routines.Clear();
+		}
+
 		public void InvokeRepeating(string methodName, float time, float repeatRate)
 		{
 			repeats.Add(new Repeat { method = methodName, at = Time.time + time, rate = repeatRate });

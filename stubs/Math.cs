@@ -103,6 +103,7 @@ namespace UnityEngine
 
 	public static class Mathf
 	{
+		public static float Abs(float f) { return f < 0 ? -f : f; }
 		public static float Clamp(float value, float min, float max) { return value < min ? min : value > max ? max : value; }
 		public static float Min(float a, float b) { return a < b ? a : b; }
 	}

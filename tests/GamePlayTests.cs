@@ -27,9 +27,10 @@ public class GamePlayTests
 		}
 		Assert.False(Shown("TimerBox"));
 		Vector3 start = spawner.level1EnemyPosition[0].transform.position, end = spawner.level1EnemyPosition[1].transform.position;
-		Assert.True(Until(() => enemies[0].position == end, 30));
-		Assert.True(Until(() => enemies[0].position == start, 30));
-		Assert.True(Until(() => enemies[0].position == end, 30));
+		Func<Vector3, bool> near = p => (enemies[0].position - p).magnitude < 0.1f;
+		Assert.True(Until(() => near(end), 30));
+		Assert.True(Until(() => near(start), 30));
+		Assert.True(Until(() => near(end), 30));
 
 		Round(2, 1);
 		Assert.Equal(12, Enemies().Length);
@@ -53,7 +54,9 @@ public class GamePlayTests
 		Vector3 exit = Find("EndPoint").transform.position;
 		Func<Transform, bool> leaving = e => e.GetComponent<NavMeshAgent>() is NavMeshAgent a && a.destination == exit;
 		Assert.True(Until(() => Enemies().Any(leaving), 60));
-		Assert.InRange(Enemies().First(leaving).position.z, 24.9f, 25f);
+		// It turned to the exit at its end point, and has taken one step since.
+		float x = Enemies().First(leaving).position.x;
+		Assert.Contains(Get<EnemyPosition>("Destination").level4EnemyPosition.Skip(10), end => Math.Abs(end.transform.position.x - x) < 0.15f);
 		Assert.True(Until(() => Host.scene == "Gameover", 2.1f));
 	}
 
@@ -91,6 +94,9 @@ public class GamePlayTests
 		Assert.False(Shown("Bullet"));
 		Run("wait 2");
 		Assert.Equal(5f, view.fieldOfView, 1);
+		// The view widens back smoothly, without holding at 5.
+		Assert.True(Until(() => view.fieldOfView > 5.5f, 2));
+		Assert.InRange(view.fieldOfView, 5.5f, 7);
 		Run("wait 1.1");
 		Assert.False(enemy);
 		Assert.True(Until(() => view.fieldOfView > 66.7f, 3));
@@ -113,11 +119,14 @@ public class GamePlayTests
 	public void SniperOutOfRoundsEndsTheRound()
 	{
 		Round(1, 1);
-		Run("drag 0 100");
+		Run("drag 0 1000");
+		Assert.Null(Aimed("cursor"));
 		for (int shot = 0; shot < 10; shot++)
 		{
 			Assert.True(Until(() => Shown("Fire"), 4));
 			Run("wait 0.1", "press Fire");
+			// A shot at the sky is a miss, and the sniper reloads.
+			Assert.False(Shown("Fire"));
 		}
 		Assert.Equal("Gameover", Host.scene);
 		Assert.Equal("Mission fail", Text("Mission"));

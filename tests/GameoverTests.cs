@@ -27,6 +27,8 @@ public class GameoverTests
 		Assert.Equal("Menu", Host.scene);
 		Assert.True(Shown("LevelPanel"));
 		Assert.Equal(1f, Get<Image>("Level2").color.a);
+		Result(1, 5, ("Level", 3));
+		Assert.Equal(3, PlayerPrefs.GetInt("Level"));
 
 		Result(1, 2);
 		Assert.Equal("Mission fail", Text("Mission"));

@@ -38,13 +38,20 @@ public class PrototypeTests
 		Run("hold A 0.02");
 		GameObject bullet = Find("Bullet");
 		Assert.True(bullet.activeInHierarchy);
-		Assert.Equal(Find("bulletPoint").transform.position, bullet.transform.position);
+		Transform point = Find("bulletPoint").transform;
+		Vector3 start = point.position, ahead = point.forward;
+		Assert.Equal(start, bullet.transform.position);
 		string log = Run("hold A 0.08", "wait 0.06");
 		Assert.Single(log.Split('\n'), l => l == "jdfnhsdjklsk");
+		// Each step takes it further along the line it was fired on, down to the plane.
+		Vector3 moved = bullet.transform.position - start;
+		Assert.True((moved / moved.magnitude - ahead).magnitude < 1e-4f);
+		log = Run("wait 0.3");
+		Assert.Equal(3, log.Split('\n').Count(l => l == "jdfnhsdjklsk"));
 		Assert.False(bullet);
 
-		log = Run("wait 1", "hold A 1", "wait 0.2");
-		Assert.Equal(2, log.Split('\n').Count(l => l == "jdfnhsdjklsk"));
+		log = Run("wait 1", "hold A 1", "wait 0.4");
+		Assert.Equal(8, log.Split('\n').Count(l => l == "jdfnhsdjklsk"));
 		Assert.False(Shown("Bullet"));
 	}
 
