@@ -60,7 +60,7 @@ public class BulletMove: MonoBehaviour
 					animationName="Dead_Stomatch";
 					break;
 				}
-				col.transform.parent.GetComponent<Animation>().GetComponent<Animation>().Play(animationName);
+				col.transform.parent.GetComponent<Animation>().Play(animationName);
 				col.transform.parent.GetComponent<Animation>().enabled=true;
 				// Removing the enemy 3 seconds later leaves time for the death clip to play.
 				Destroy(col.transform.parent.gameObject,3f);

@@ -325,7 +325,7 @@ public class Shoot : MonoBehaviour
 				case 3:
 					if(zombiNumber == 20)
 					{
-						StartCoroutine(enemyGameOver());;
+						StartCoroutine(enemyGameOver());
 					}
 					break;
 				case 4:
@@ -393,7 +393,7 @@ public class Shoot : MonoBehaviour
 		// DeadEnemy disabled this Animation; it is re-enabled here so the death clip actually
 		// runs.
 		hit.transform.parent.GetComponent<Animation> ().enabled = false;
-		hit.transform.parent.GetComponent<Animation> ().GetComponent<Animation> ().Play (animationName);
+		hit.transform.parent.GetComponent<Animation> ().Play (animationName);
 		hit.transform.parent.GetComponent<Animation> ().enabled = true;
 		Animation anim = hit.transform.parent.GetComponent<Animation> ();
 		anim [animationName].speed =  anim [animationName].speed * UnityEngine.Random.Range (1.5f, 2.5f);
@@ -481,7 +481,7 @@ public class Shoot : MonoBehaviour
 	IEnumerator enemyGameOver()
 	{
 		// The 3s delay lets the last death play before the result screen.
-		yield return new WaitForSeconds(1f + 2f);
+		yield return new WaitForSeconds(3f);
 		Application.LoadLevel ("Gameover");
 	}
 }
