@@ -18,7 +18,7 @@ public class GameOverScript : MonoBehaviour {
     // Use this for initialization
     void Start ()
     {
-        if (!Setting.isSound)
+        if (!Setting.isSoundOff)
             transform.GetComponent<AudioSource> ().volume = 0.4f;
         else
             transform.GetComponent<AudioSource> ().volume = 0f;

@@ -24,7 +24,7 @@ public class MainMenu : MonoBehaviour {
 			levelpanel.SetActive(false);  
 			GameOverScript.isNextButton=false;
 		}
-		if(!Setting.isSound)
+		if(!Setting.isSoundOff)
 		{
 			transform.GetComponent<AudioSource>().volume = 0.7f;
 		

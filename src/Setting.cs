@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 
 public class Setting : MonoBehaviour {
-	public static bool isSound;
+	public static bool isSoundOff;
 	public GameObject soundButton;
 	public GameObject noSoundButton;
 	public  GameObject destinationPanel;
@@ -16,7 +16,7 @@ public class Setting : MonoBehaviour {
 	void Start()
 	{
 		isOpen=true;
-		if(!isSound)
+		if(!isSoundOff)
 		{
 			playerGun.GetComponent<AudioSource>().volume=1;
 			destinationPanel.GetComponent<AudioSource>().volume=0.4f;
@@ -63,7 +63,7 @@ public class Setting : MonoBehaviour {
 	{
 		playerGun.GetComponent<AudioSource>().volume=0;
 		destinationPanel.GetComponent<AudioSource>().volume=0;
-		isSound=true;
+		isSoundOff=true;
 		soundButton.gameObject.SetActive(false);
 		noSoundButton.gameObject.SetActive(true);
 		
@@ -78,7 +78,7 @@ public class Setting : MonoBehaviour {
 		Debug.Log("djbdkgnvdjkl");
 		playerGun.GetComponent<AudioSource>().volume=1;
 		destinationPanel.GetComponent<AudioSource>().volume=0.4f;
-		isSound=false;
+		isSoundOff=false;
 		
 		soundButton.gameObject.SetActive(true);
 		noSoundButton.gameObject.SetActive(false);

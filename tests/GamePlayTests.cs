@@ -236,7 +236,7 @@ public class GamePlayTests
 		Run("press SoundOn");
 		Assert.Equal(1f, Get<AudioSource>("Player").volume);
 		Assert.Equal(0.4f, Get<AudioSource>("Destination").volume);
-		Assert.False(Setting.isSound);
+		Assert.False(Setting.isSoundOff);
 
 		GameObject before = Find("Player");
 		Run("press Settings", "press Reload");

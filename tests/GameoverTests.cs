@@ -47,7 +47,7 @@ public class GameoverTests
 		Result(1, 0);
 		Run("press Menu");
 		Assert.Equal("Menu", Host.scene);
-		Setting.isSound = true;
+		Setting.isSoundOff = true;
 		Host.Load("Gameover");
 		Assert.Equal(0f, Get<AudioSource>("Canvas").volume);
 		Run("press Quit");

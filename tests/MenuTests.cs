@@ -24,7 +24,7 @@ public class MenuTests
 		Assert.True(Shown("LevelPanel"));
 		Assert.False(Shown("AboutPanel"));
 
-		Setting.isSound = true;
+		Setting.isSoundOff = true;
 		GameOverScript.isNextButton = true;
 		Host.Load("Menu");
 		Assert.True(Shown("LevelPanel"));

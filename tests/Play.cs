@@ -25,7 +25,7 @@ static class Play
 		EnemyPosition.gameLevel = 0;
 		ChangeGun.GunNumber = 0;
 		Shoot.zombiNumber = 0;
-		Setting.isSound = false;
+		Setting.isSoundOff = false;
 		GameOverScript.isNextButton = false;
 		Host.quit = false;
 		Host.Load(scene);
