@@ -80,17 +80,17 @@ public class EnemyPosition: MonoBehaviour
 			// pair.
 			for( int i=1;i<=maxEnemy;i++)
 			{
-				GameObject Cube=Instantiate(Enemy,zombiPos[numberEnemyPos].transform.localPosition,Quaternion.identity) as GameObject;
-				Cube.transform.position=zombiPos[numberEnemyPos].transform.position;
+				GameObject zombie=Instantiate(Enemy,zombiPos[numberEnemyPos].transform.localPosition,Quaternion.identity) as GameObject;
+				zombie.transform.position=zombiPos[numberEnemyPos].transform.position;
 				// BoyMove looks up its points by this name, so it must be "Zombie" followed by 1
 				// up to maxEnemy.
-				Cube.gameObject.name="Zombie"+i;
-				Cube.transform.parent=enemyParent.transform;
+				zombie.gameObject.name="Zombie"+i;
+				zombie.transform.parent=enemyParent.transform;
 				// Gives 0 or 1, so enemyTexture needs at least two entries. The texture goes on
 				// the second material of the "cr_1" mesh.
 				int random=UnityEngine.Random.Range(0,2);
-				Cube.transform.FindChild("cr_1").GetComponent<SkinnedMeshRenderer>().materials[1].mainTexture=enemyTexture[random];
-				Cube.AddComponent<BoyMove>();
+				zombie.transform.FindChild("cr_1").GetComponent<SkinnedMeshRenderer>().materials[1].mainTexture=enemyTexture[random];
+				zombie.AddComponent<BoyMove>();
 				numberEnemyPos+=2;
 			}
 			break;
@@ -100,13 +100,13 @@ public class EnemyPosition: MonoBehaviour
 			for( int i=1;i<=maxEnemy;i++)
 			{
 				
-				GameObject Cube=Instantiate(Enemy,zombiPos[numberEnemyPos].transform.localPosition,Quaternion.identity) as GameObject;
-				Cube.transform.position=zombiPos[numberEnemyPos].transform.position;
-				Cube.gameObject.name="Zombie"+i;
-				Cube.transform.parent=enemyParent.transform;
+				GameObject zombie=Instantiate(Enemy,zombiPos[numberEnemyPos].transform.localPosition,Quaternion.identity) as GameObject;
+				zombie.transform.position=zombiPos[numberEnemyPos].transform.position;
+				zombie.gameObject.name="Zombie"+i;
+				zombie.transform.parent=enemyParent.transform;
 				int random=UnityEngine.Random.Range(0,2);
-				Cube.transform.FindChild("cr_1").GetComponent<SkinnedMeshRenderer>().materials[1].mainTexture=enemyTexture[random];
-				Cube.AddComponent<BoyMove>();
+				zombie.transform.FindChild("cr_1").GetComponent<SkinnedMeshRenderer>().materials[1].mainTexture=enemyTexture[random];
+				zombie.AddComponent<BoyMove>();
 				numberEnemyPos+=2;
 			}
 			break;
@@ -115,13 +115,13 @@ public class EnemyPosition: MonoBehaviour
 			zombiPos=level3EnemyPosition;
 			for( int i=1;i<=maxEnemy;i++)
 			{
-				GameObject Cube=Instantiate(Enemy,zombiPos[numberEnemyPos].transform.localPosition,Quaternion.identity) as GameObject;
-				Cube.transform.position=zombiPos[numberEnemyPos].transform.position;
-				Cube.gameObject.name="Zombie"+i;
-				Cube.transform.parent=enemyParent.transform;
+				GameObject zombie=Instantiate(Enemy,zombiPos[numberEnemyPos].transform.localPosition,Quaternion.identity) as GameObject;
+				zombie.transform.position=zombiPos[numberEnemyPos].transform.position;
+				zombie.gameObject.name="Zombie"+i;
+				zombie.transform.parent=enemyParent.transform;
 				int random=UnityEngine.Random.Range(0,2);
-				Cube.transform.FindChild("cr_1").GetComponent<SkinnedMeshRenderer>().materials[1].mainTexture=enemyTexture[random];
-				Cube.AddComponent<BoyMove>();
+				zombie.transform.FindChild("cr_1").GetComponent<SkinnedMeshRenderer>().materials[1].mainTexture=enemyTexture[random];
+				zombie.AddComponent<BoyMove>();
 				numberEnemyPos+=2;
 			}
 			timerBox.SetActive(true);
@@ -148,13 +148,13 @@ public class EnemyPosition: MonoBehaviour
 	{
 		// Picks a start index from 0 to 9. The name built from it matches BoyMove's level 4 cases.
 		int numberEnemyPos=UnityEngine.Random.Range(0,10);
-		GameObject Cube=Instantiate(Enemy,level4EnemyPosition[numberEnemyPos].transform.localPosition,Quaternion.identity) as GameObject;
-		Cube.transform.position=level4EnemyPosition[numberEnemyPos].transform.position;
-		Cube.gameObject.name="Zombie"+numberEnemyPos;
-		Cube.transform.parent=enemyParent.transform;
+		GameObject zombie=Instantiate(Enemy,level4EnemyPosition[numberEnemyPos].transform.localPosition,Quaternion.identity) as GameObject;
+		zombie.transform.position=level4EnemyPosition[numberEnemyPos].transform.position;
+		zombie.gameObject.name="Zombie"+numberEnemyPos;
+		zombie.transform.parent=enemyParent.transform;
 		int random=UnityEngine.Random.Range(0,2);
-		Cube.transform.FindChild("cr_1").GetComponent<SkinnedMeshRenderer>().materials[1].mainTexture=enemyTexture[random];
-		Cube.AddComponent<BoyMove>();
+		zombie.transform.FindChild("cr_1").GetComponent<SkinnedMeshRenderer>().materials[1].mainTexture=enemyTexture[random];
+		zombie.AddComponent<BoyMove>();
 	}
 	void startTimer()
 	{

@@ -35,8 +35,8 @@ public class Shoot : MonoBehaviour
 	public static int zombiNumber;
 	float reloadWaitingTIme;
 	float waittiming;
-	float nextfire1 = 1.0f;
-	float firerate1;
+	float nextfire = 1.0f;
+	float firerate;
 	bool isCameraSlowMovment;
 	string animationName;
 	/// <summary>
@@ -206,9 +206,9 @@ public class Shoot : MonoBehaviour
 	}
 	public void DeadEnemy()
 	{
-		// Shots are gated by nextfire1 = Time.time + firerate1. For example, weapon 1 waits 5s
+		// Shots are gated by nextfire = Time.time + firerate. For example, weapon 1 waits 5s
 		// after a kill and 2.5s after a miss, while weapon 4 has no wait.
-		if (Time.time > nextfire1){
+		if (Time.time > nextfire){
 			currentGun.GetComponent<Animation>().enabled = true;
 			currentGun.GetComponent<Animation> ().Play ("Shoot");
 			// Ammunition is only spent while the camera is free, so shots during a slow-motion
@@ -292,18 +292,18 @@ public class Shoot : MonoBehaviour
 				{
 				case 1:
 					reloadWaitingTIme = 5;
-					firerate1 = 5.0f ;
+					firerate = 5.0f ;
 					firebutton.SetActive(false);
 					StartCoroutine(gunAnimation());
 					break;
 				case 2:
-					firerate1 = 0.5f ;
+					firerate = 0.5f ;
 					break;
 				case 3:
-					firerate1 = 0.2f ;
+					firerate = 0.2f ;
 					break;
 				case 4:
-					firerate1 = 0.0f ;
+					firerate = 0.0f ;
 					break;
 				}
 				// Kill targets are 5, 12 and 20 for levels 1 to 3. Level 4 has no kill target
@@ -346,23 +346,23 @@ public class Shoot : MonoBehaviour
 				{
 				case 1:
 					reloadWaitingTIme = 1;
-					firerate1 = 2.5f ;
+					firerate = 2.5f ;
 					firebutton.SetActive(false);
 					StartCoroutine(gunAnimation());
 					break;
 				case 2:
 					reloadWaitingTIme = 0;
-					firerate1 = 0.5f ;
+					firerate = 0.5f ;
 					break;
 				case 3:
-					firerate1 = 0.2f ;
+					firerate = 0.2f ;
 					break;
 				case 4:
-					firerate1 = 0.0f ;
+					firerate = 0.0f ;
 					break;
 				}
 			}
-			nextfire1 = Time.time + firerate1;
+			nextfire = Time.time + firerate;
 		}
 	}
 	/// <summary>

@@ -25,12 +25,12 @@ public class ShootBullet : MonoBehaviour {
         {
             // The ray goes through the screen centre, where the scope points, not through the
             // mouse position.
-            Ray ray1 = Maincamera.GetComponent<Camera>().ScreenPointToRay(new Vector3(Screen.width / 2, Screen.height / 2));
+            Ray ray = Maincamera.GetComponent<Camera>().ScreenPointToRay(new Vector3(Screen.width / 2, Screen.height / 2));
 
 
             // Only colliders tagged "Boy" count, and the hit object needs a parent carrying
             // Animation and NavMeshAgent.
-            if (Physics.Raycast(ray1, out hit) && hit.transform.gameObject.tag == "Boy")
+            if (Physics.Raycast(ray, out hit) && hit.transform.gameObject.tag == "Boy")
             {
                 Debug.Log("Killed him");
                     // The parent's name picks the blood texture, so bloodtexture needs three
